@@ -35,6 +35,63 @@ namespace ReCell
     private Point CardImgLocUpper;
     private Point CardImgLocLower;
 
+    /// <summary>
+    /// CardsImg is the sheet of card parts: row 0 the 13 values, then the small and the large
+    /// symbol of each suit side by side, then the upper halves of Jack, Queen and King, one row per
+    /// suit. OneCardImg is the blank card that every card starts from.
+    /// </summary>
+    public Deck(Image CardsImg, Image OneCardImg)
+    {
+      this.CardsImg = CardsImg;
+      this.OneCardImg = OneCardImg;
+      CardSize = OneCardImg.Size;
+      Cards = new Bitmap[52, 3];
+      int W = CardSize.Width, H = CardSize.Height;
+
+      CardValueSize = new Size(9, 10);
+      CardValueSourceLoc = new Point(0, 0);
+      CardValueSourceInkrement = new Point(10, 0);
+      CardValueLocUpperLeft = new Point(3, 3);
+      CardValueLocLowerRight = new Point(W - 4 - CardValueSize.Width, H - 4 - CardValueSize.Height);
+
+      CardSymSmallSize = new Size(9, 9);
+      CardSymSmallSourceLoc = new Point(0, 12);
+      CardSymSmallSourceInkrement = new Point(10, 0);
+      CardSymSmallLocUpperLeft = new Point(3, 15);
+      CardSymSmallLocLowerRight = new Point(W - 4 - CardSymSmallSize.Width, H - 16 - CardSymSmallSize.Height);
+
+      CardSymLargeSize = new Size(15, 15);
+      CardSymLargeSourceLoc = new Point(0, 24);
+      CardSymLargeSourceInkrement = new Point(16, 0);
+      // Three columns (left, centre, right) and the rows top, upper middle, middle, lower middle
+      // and bottom; slot 2 is the centre of the card.
+      int L = W / 2 - 22, C = (W - CardSymLargeSize.Width) / 2, R = W - L - CardSymLargeSize.Width - 1;
+      int Top = 8, Bottom = H - 9 - CardSymLargeSize.Height, Mid = (Top + Bottom) / 2;
+      int Third = (Bottom - Top) / 3, Quarter = (Bottom - Top) / 4;
+      CardSymLargeLoc = new Point[] {
+        new Point(C, Top), new Point(C, Bottom), new Point(C, Mid),
+        new Point(L, Top), new Point(R, Top), new Point(L, Bottom), new Point(R, Bottom),
+        new Point(L, Mid), new Point(R, Mid), new Point(C, Top + Quarter), new Point(C, Bottom - Quarter),
+        new Point(L, Top + Third), new Point(R, Top + Third), new Point(L, Bottom - Third), new Point(R, Bottom - Third),
+        new Point(C, Top + Third / 2), new Point(C, Bottom - Third / 2)};
+
+      CardImgSize = new Size(41, 37);
+      CardImgSourceLoc = new Point(0, 40);
+      CardImgSourceInkrement = new Point(42, 38);
+      CardImgLocUpper = new Point((W - CardImgSize.Width) / 2, H / 2 - CardImgSize.Height);
+      CardImgLocLower = new Point(CardImgLocUpper.X, CardImgLocUpper.Y + CardImgSize.Height);
+    }
+
+    /// <summary>
+    /// Returns a Width by Height copy of Bmp in which the colour of pixel X, Y is transparent.
+    /// </summary>
+    public static Bitmap SetTransparent(Bitmap Bmp, int Width, int Height, int X, int Y)
+    {
+      Bitmap MyBmp = new Bitmap(Bmp, Width, Height);
+      MyBmp.MakeTransparent(MyBmp.GetPixel(X, Y));
+      return MyBmp;
+    }
+
     public void CreateCards()
     {
       Graphics TargetGra;

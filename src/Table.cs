@@ -31,7 +31,7 @@ namespace ReCell
         // Last Stack (Column number)
         readonly int LastStack = 15;
         // Deck object
-        public readonly Deck Deck = new Deck();
+        public readonly Deck Deck;
 
         // SmallHeadBmp
         Bitmap SmallHeadBmp = ReCell.Deck.SetTransparent(new Bitmap(typeof(Table), "SmallHead.bmp"), 17, 17, 0, 0);
@@ -95,6 +95,23 @@ namespace ReCell
                 Move amove = new Move(f, t, o);
                 return amove;
             }
+        }
+
+        public Table(Graphics Gra, Deck Deck, Bitmap SmallHead, int FreeCellCount, int StackCount, int ColumnCount)
+        {
+            this.DefaultGra = Gra;
+            this.ActiveGra = Gra;
+            this.Deck = Deck;
+            this.SmallHeadBmp = ReCell.Deck.SetTransparent(SmallHead, 17, 17, 0, 0);
+            this.FreeCellCount = FreeCellCount;
+            this.StackCount = StackCount;
+            this.ColumnCount = ColumnCount;
+            // Line 0 stays unused; one line past LineCount keeps the -1 that ends LastLine's scan.
+            this.Game = new int[this.LastStack + 1, this.LineCount + 2];
+            // Solution is one line behind Game, so a column of LineCount cards reads up to line LineCount.
+            this.Solution = new int[ColumnCount, this.LineCount + 1];
+            this.NextMove.Clear();
+            this.Log = new ArrayList();
         }
 
         #region Events
@@ -1041,7 +1058,7 @@ namespace ReCell
 
             if (this.IsColumnSl(FormerFrom))
             {
-                this.DrawColumn(LastMove.From);
+                this.DrawColumn(FormerFrom);
             }
             this.DrawColumn(LastMove.From);
             this.DrawColumn(LastMove.To);
@@ -1053,9 +1070,9 @@ namespace ReCell
             try
             {
                 // The file name is the game number padded to 7 digits, then '@' and the local date
-                // and time, with ':' and '.' replaced by '_'. The file is created in the program
+                // and time, with ':', '.' and '/' replaced by '_'. The file is created in the program
                 // folder and overwritten if it already exists.
-                FileStream Fs = new FileStream(Application.StartupPath + "\\" + this.GameNr.ToString("0000000") + "@" + DateTime.Now.ToShortDateString().Replace(":", "_").Replace(".", "_") + "_" + DateTime.Now.ToLongTimeString().Replace(":", "_").Replace(".", "_") + ".txt", FileMode.Create);
+                FileStream Fs = new FileStream(Application.StartupPath + "\\" + this.GameNr.ToString("0000000") + "@" + DateTime.Now.ToShortDateString().Replace(":", "_").Replace(".", "_").Replace("/", "_") + "_" + DateTime.Now.ToLongTimeString().Replace(":", "_").Replace(".", "_") + ".txt", FileMode.Create);
                 StreamWriter Sw = new StreamWriter(Fs);
                 for (int Counter = 0; Counter < Log.Count; Counter++)
                 {

@@ -682,8 +682,8 @@ namespace ReCell
 		private void RandomGame()
 		{
 			System.Random rnd = new Random();
-			// Game numbers are drawn from 0 through 1000000 inclusive.
-			Table.NewGame(rnd.Next(1000001));
+			// Game numbers are drawn from 1 through 1000000 inclusive.
+			Table.NewGame(rnd.Next(1, 1000001));
 		}
 
 		private bool AbortGame()
