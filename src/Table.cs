@@ -943,14 +943,14 @@ namespace ReCell
                 // This XOffset is set after Width has already been computed, so it does not change
                 // the area cleared.
                 XOffset = (int)(this.Deck.CardSize.Width * 0.2);
-                // Height is taken from the clip height minus the column's X position.
-                Height = (int)(ActiveGra.ClipBounds.Height - Left);
+                // Height reaches from the top of the column to the bottom of the visible area.
+                Height = (int)(ActiveGra.VisibleClipBounds.Bottom - Top);
             }
 
-            // The clip is saved and then restored, so the green fill reaches only this column and
-            // later drawing is not restricted.
+            // The clip is saved and then restored, so the green fill reaches only this column within
+            // the area being drawn, and later drawing is not restricted.
             Region FormerClip = ActiveGra.Clip.Clone();
-            ActiveGra.Clip = new Region(new Rectangle(Left, Top, Width, Height));
+            ActiveGra.IntersectClip(new Rectangle(Left, Top, Width, Height));
             ActiveGra.Clear(Color.FromArgb(0, 128, 0));
             ActiveGra.Clip = FormerClip;
         }
