@@ -79,6 +79,20 @@ namespace ReCell.Tests
             T.Lay(8, First.Last());
         }
 
+        // Black cards on every column and FreeCell but 8, none of them due in its column's
+        // solution: after column 0's top card goes to FreeCell 8 nothing fits anywhere.
+        public static void OneMoveFromLoss(this Table T)
+        {
+            T.Empty();
+            int[] Black = Enumerable.Range(0, 52).Where(c => c % 4 == 0 || c % 4 == 3)
+                .Where(c => Enumerable.Range(0, 8).All(Col => T.Solution()[Col, 1] != c)).ToArray();
+            for (int Column = 0; Column < 8; Column++)
+                T.Lay(Column, Column * 4 + 1, Black[Column]);
+            T.Lay(0, 1, Black[0], Black[8]);
+            for (int Cell = 9; Cell < 12; Cell++)
+                T.Lay(Cell, Black[Cell]);
+        }
+
         // A mouse event at a card of a column (Line counted from 1; Top, the top card), of a FreeCell or a Stack.
         public static MouseEventArgs Mouse(this Table T, int Column, int Line = Top, int Clicks = 1)
         {

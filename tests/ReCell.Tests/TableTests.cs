@@ -210,16 +210,8 @@ namespace ReCell.Tests
             Assert.Equal(new[] { "08_00_00" }, File.ReadAllLines(Log));
             File.Delete(Log);
 
-            // Black cards on every column and FreeCell: after the last free move nothing fits anywhere.
             B.Table.NewGame(4711);
-            B.Table.Empty();
-            int[] Black = Enumerable.Range(0, 52).Where(c => c % 4 == 0 || c % 4 == 3)
-                .Where(c => Enumerable.Range(0, 8).All(Col => B.Table.Solution()[Col, 1] != c)).ToArray();
-            for (int Column = 0; Column < 8; Column++)
-                B.Table.Lay(Column, Card(Column, 1), Black[Column]);
-            B.Table.Lay(0, Card(0, 1), Black[0], Black[8]);
-            for (int Cell = 9; Cell < 12; Cell++)
-                B.Table.Lay(Cell, Black[Cell]);
+            B.Table.OneMoveFromLoss();
             B.Table.Click(0); B.Table.Click(8);
             Assert.Equal(0, B.Status.Last().MovesLeft);
             Assert.True(B.Status.Last().CardsLeft > 0);
