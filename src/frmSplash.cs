@@ -96,6 +96,8 @@ namespace ReCell
 		/// </summary>
 		private void CreateCards()
 		{
+			// The splash paints first, so that its paint does not wipe the bar drawn during the build.
+			Application.DoEvents();
 			System.Reflection.Assembly AssemblyInstance = System.Reflection.Assembly.GetAssembly(this.GetType());
 			Bitmap CardImage = new Bitmap(AssemblyInstance.GetManifestResourceStream("ReCell.Card.bmp"));
 			Bitmap CardsImage = new Bitmap(AssemblyInstance.GetManifestResourceStream("ReCell.Cards.bmp"));
