@@ -21,6 +21,8 @@ namespace ReCell.Tests
             Assert.Equal(QueenSpades, B.Table.Column(12).Last());
             Assert.Single(B.Moved);
             Assert.Equal(B.Table.CardsLeft, B.Moved[0].CardsLeft);
+            // Redrawing column 0 leaves the FreeCell above it as it was.
+            Assert.Equal(System.Drawing.Color.Black.ToArgb(), B.Screen.GetPixel(B.Table.Mouse(8).X, 0).ToArgb());
 
             // A queen of the same colour does not go on the king.
             B.Table.Click(12);
