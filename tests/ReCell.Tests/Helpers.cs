@@ -47,9 +47,10 @@ namespace ReCell.Tests
 
         public static int[] Column(this Table T, int Column)
         {
+            int[,] G = T.Game();
             var Cards = new List<int>();
-            for (int Line = 1; T.Game()[Column, Line] > -1; Line++)
-                Cards.Add(T.Game()[Column, Line]);
+            for (int Line = 1; G[Column, Line] > -1; Line++)
+                Cards.Add(G[Column, Line]);
             return Cards.ToArray();
         }
 

@@ -120,9 +120,9 @@ namespace ReCell.Tests
         {
             int[] Run = { Card(11, 1), Card(10, 0), Card(9, 1) };
             var B = new Board();
-            // The run goes to the empty column 7; the other columns hold cards that nothing fits on,
-            // but for the FreeColumns before column 7.
-            System.Action<int, int> Setup = (FreeCells, FreeColumns) =>
+            // The run is dropped on the empty column 7; the other columns hold cards that nothing
+            // fits on, but for the FreeColumns before column 7. It lands in column 0 or 7.
+            System.Action<int, int, int> Drop = (FreeCells, FreeColumns, Lands) =>
             {
                 B.Table.Empty();
                 B.Table.Lay(0, Run);
@@ -130,23 +130,16 @@ namespace ReCell.Tests
                     B.Table.Lay(Column, Card(Column - 1, 0));
                 for (int Cell = 8 + FreeCells; Cell < 12; Cell++)
                     B.Table.Lay(Cell, Card(Cell - 8, 3));
+                B.Table.Click(0, 1); B.Table.Click(7);
+                Assert.Equal(Run, B.Table.Column(Lands));
             };
 
             // With free cells, each one carries a card: one cell moves 2 cards, two cells 3.
-            Setup(1, 0);
-            B.Table.Click(0, 1); B.Table.Click(7);
-            Assert.Equal(Run, B.Table.Column(0));
-            Setup(2, 0);
-            B.Table.Click(0, 1); B.Table.Click(7);
-            Assert.Equal(Run, B.Table.Column(7));
-
+            Drop(1, 0, 0);
+            Drop(2, 0, 7);
             // With no free cell, one other empty column moves 2 cards, two move 4.
-            Setup(0, 1);
-            B.Table.Click(0, 1); B.Table.Click(7);
-            Assert.Equal(Run, B.Table.Column(0));
-            Setup(0, 2);
-            B.Table.Click(0, 1); B.Table.Click(7);
-            Assert.Equal(Run, B.Table.Column(7));
+            Drop(0, 1, 0);
+            Drop(0, 2, 7);
         }
 
         [Fact]
