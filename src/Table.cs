@@ -1026,6 +1026,7 @@ namespace ReCell
 
             // Log zurürcksetzen
             Log = new ArrayList();
+            NextMove.Clear();
 
             this.lcGameNr = GameNr;
             GameStatusChanged(this, new GameEventArgs(GameNr, CardsLeft, MovesLeft, true));

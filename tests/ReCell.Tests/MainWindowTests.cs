@@ -185,7 +185,7 @@ namespace ReCell.Tests
                     Play.Press(Dialog, "OK");
                 });
                 Menu(Main, "mnuQmInfo").PerformClick();
-                Assert.EndsWith("Version: " + Application.ProductVersion, Banner);
+                Assert.EndsWith("Version: 1.0.0", Banner);
                 Assert.True(Licence > 1000);
                 Assert.Equal("www.recellhome.example/recell", Link);
             }

@@ -174,6 +174,16 @@ namespace ReCell.Tests
         }
 
         [Fact]
+        public void NewGame_DropsTheSelectionOfTheGameBefore()
+        {
+            var B = new Board();
+            B.Table.Click(13);
+            B.Table.NewGame(1);
+            B.Table.Click(12); B.Table.Click(0);
+            Assert.Equal(new[] { KingSpades }, B.Table.Column(0));
+        }
+
+        [Fact]
         public void Deal_IsAPermutationFixedByTheGameNumber()
         {
             var B = new Board(17);
