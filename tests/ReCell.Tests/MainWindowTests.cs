@@ -192,6 +192,13 @@ namespace ReCell.Tests
         }
 
         [Fact]
+        public void Help_FileLiesBesideTheProgram()
+        {
+            byte[] Chm = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "ReCell.chm"));
+            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(Chm, 0, 4));
+        }
+
+        [Fact]
         public void Exit_AsksFirstWhileAGameIsInProgress()
         {
             var Main = Open();
