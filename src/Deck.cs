@@ -226,7 +226,7 @@ namespace ReCell
 		  CopyRectangle(SourceImg, TargetGra, SourceRect, CardImgLocLower, false, true);
 		  // The frame encloses both halves with one pixel of margin, so CardImgLocLower is
 		  // expected to sit directly below the upper half.
-		  TargetGra.DrawRectangle(new Pen(Color.Black), CardImgLocUpper.X - 1, CardImgLocUpper.Y - 1, CardImgSize.Width + 2, 2 * CardImgSize.Height + 2);
+		  TargetGra.DrawRectangle(Pens.Black, CardImgLocUpper.X - 1, CardImgLocUpper.Y - 1, CardImgSize.Width + 2, 2 * CardImgSize.Height + 2);
 		  break;
             }
 	    TargetGra.Dispose();
@@ -246,6 +246,7 @@ namespace ReCell
 	    //Third image is colors inverted background converted from white to dark green
 	    ReplaceColor(MyCard, Color.Black, Color.FromArgb(0, 128, 0));
         Cards[CardNo, 2] = new Bitmap(MyCard);
+        MyCard.Dispose();
 
 	    //Call handler if registered
 	    if (CardCreated != null) {
@@ -276,6 +277,7 @@ namespace ReCell
       // DrawImageUnscaled places the piece at its pixel size, so the sheet and OneCardImg must
       // share the same resolution for the layout points to line up.
       TargetGra.DrawImageUnscaled(MyRect, TargetLoc);
+      MyRect.Dispose();
     }
 
     /// <summary>
@@ -303,6 +305,8 @@ namespace ReCell
       //To overlay the old Bitmap with the new one with modified colors
       //We draw a rectangle of width and height exactly that of Bitmap with attributes set to our ColorMap
       MyGra.DrawImage(Bmp, new Rectangle(0, 0, Bmp.Width, Bmp.Height), 0, 0, Bmp.Width, Bmp.Height, GraphicsUnit.Pixel, MyImgAttr);
+      MyGra.Dispose();
+      MyImgAttr.Dispose();
     }
  
     private void InvertColors(Bitmap Bmp)

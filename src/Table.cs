@@ -235,7 +235,7 @@ namespace ReCell
             }
 
             // checking from top to bottom
-            for (int Line = this.LastLine(Column); Line > Game.GetLowerBound(1) + 1; Line--)
+            for (int Line = this.LastLine(Column); Line >= Game.GetLowerBound(1) + 1; Line--)
             {
                 //  if anyone was left out, false
                 if (Game[Column, Line] != Solution[Column, Line - 1])
@@ -749,6 +749,7 @@ namespace ReCell
 
             ActiveGra.DrawLine(LocalPen, Left, Top + Height, Left + Width, Top + Height);
             ActiveGra.DrawLine(LocalPen, Left + Width, Top, Left + Width, Top + Height);
+            LocalPen.Dispose();
         }
         private void DrawPlaceHolder()
         {
@@ -789,6 +790,8 @@ namespace ReCell
             LocalPen.Color = Color.Black;
             ActiveGra.DrawLine(LocalPen, (HeadLeft + Width), Top, (HeadLeft + Width), (Top + Height));
             ActiveGra.DrawLine(LocalPen, HeadLeft, (Top + Height), (HeadLeft + Width), (Top + Height));
+            LocalPen.Dispose();
+            LocalHead.Dispose();
         }
 
         // Lösung für das zu legende Deck als Hintergrund zeichnen
@@ -949,10 +952,11 @@ namespace ReCell
 
             // The clip is saved and then restored, so the green fill reaches only this column within
             // the area being drawn, and later drawing is not restricted.
-            Region FormerClip = ActiveGra.Clip.Clone();
+            Region FormerClip = ActiveGra.Clip;
             ActiveGra.IntersectClip(new Rectangle(Left, Top, Width, Height));
             ActiveGra.Clear(Color.FromArgb(0, 128, 0));
             ActiveGra.Clip = FormerClip;
+            FormerClip.Dispose();
         }
 
         #endregion
@@ -1230,8 +1234,9 @@ namespace ReCell
             else
             {
                 // MovePossibleMultipleCount returns the largest offset that can be placed. The
-                // move is allowed when that offset reaches the one the player picked.
-                return this.MovePossibleMultipleCount(Move) >= Move.Offset;
+                // move is allowed when that offset reaches the one the player picked and the picked
+                // run itself lands on the target.
+                return this.MovePossibleMultipleCount(Move) >= Move.Offset && this.MovePossibleSingle(Move);
             }
         }
         // Prüft, ob ein mehrfacher Zug möglich ist und gibt wie viele Karten verschoben werden können

@@ -507,7 +507,7 @@ namespace ReCell
 				Graphics gra = e.Graphics;
 				// Drawing is limited to the invalidated area, so only the damaged part of the
 				// table is repainted.
-				gra.Clip = new Region(e.ClipRectangle);
+				gra.SetClip(e.ClipRectangle);
 				Table.Draw(gra);
 			}
 		}

@@ -215,8 +215,8 @@ namespace ReCell
 		private void frmSelectGame_Load(object sender, System.EventArgs e)
 		{
 			Random RandomGen = new Random();
-			// Next(1000001) yields 0 to 1000000, and a 0 is rejected, leaving "1" in the box.
-			this.GameNr = RandomGen.Next(1000001);
+			// Next(1, 1000001) yields 1 to 1000000, so GameNr always holds a valid number.
+			this.GameNr = RandomGen.Next(1, 1000001);
 			this.txtGameNr.SelectAll();
 			this.txtGameNr.Focus();
 		}

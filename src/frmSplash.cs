@@ -131,8 +131,10 @@ namespace ReCell
 			// Draws directly because the message loop is blocked during the build and would not
 			// repaint the box.
 			Graphics g = this.picStatus.CreateGraphics();
-			g.FillRectangle(new SolidBrush(Color.FromArgb(220,220,0)), 0, 0, DrawWidth, DrawHeight);
+			SolidBrush Brush = new SolidBrush(Color.FromArgb(220,220,0));
+			g.FillRectangle(Brush, 0, 0, DrawWidth, DrawHeight);
 			g.DrawLine(Pens.Black, DrawWidth, 0, DrawWidth, DrawHeight);
+			Brush.Dispose();
 			g.Dispose();
 		}
 	}

@@ -30,6 +30,12 @@ namespace ReCell.Tests
             Assert.Equal(new[] { KingSpades }, B.Table.Column(0));
             Assert.Equal(QueenSpades, B.Table.Column(12).Last());
             Assert.Single(B.Moved);
+
+            // Drawn within a clip, as Paint draws, column 7 is cleared where a card left it.
+            B.Table.DefaultGra.SetClip(new System.Drawing.Rectangle(0, 0, 800, 600));
+            B.Table.Click(13); B.Table.Click(7);
+            B.Table.Click(7); B.Table.Click(9);
+            Assert.Equal(System.Drawing.Color.FromArgb(0, 128, 0).ToArgb(), B.Screen.GetPixel(B.Table.Mouse(7).X + 63, 170).ToArgb());
         }
 
         [Fact]
@@ -55,6 +61,13 @@ namespace ReCell.Tests
             Assert.Equal(KingSpades, B.Table.Column(12).Last());
             Assert.Equal(KingHearts, B.Table.Column(13).Last());
             Assert.False(B.Table.GameInProgress);
+
+            // A part of a run goes only where its own bottom card fits, not where the whole run would.
+            B.Table.Empty();
+            B.Table.Lay(0, KingSpades, QueenHearts, Card(10, 0), Card(9, 1));
+            B.Table.Lay(2, Card(12, 3));
+            B.Table.Click(0, 3); B.Table.Click(2);
+            Assert.Equal(new[] { Card(12, 3) }, B.Table.Column(2));
         }
 
         [Fact]
@@ -105,6 +118,12 @@ namespace ReCell.Tests
             B.Table.Click(3); B.Table.Click(8);     // FreeCell taken
             B.Table.Click(3); B.Table.Click(12);    // Stacks take nothing
             B.Table.Click(2); B.Table.Click(1);     // same colour
+            // Column 6 holds its second solution card on a wrong first one: it is not ready for
+            // its third, which does not fit there by the rules.
+            int[,] S = B.Table.Solution();
+            B.Table.Lay(6, S[6, 3], S[6, 1]);
+            B.Table.Lay(11, S[6, 2]);
+            B.Table.Click(11); B.Table.Click(6);
             Assert.Empty(B.Moved);
 
             B.Table.Click(2); B.Table.Click(0);     // one lower, other colour
