@@ -111,24 +111,24 @@ namespace ReCell
 			// 
 			// picSmallHead
 			// 
-			((System.Windows.Forms.Control)(this.picSmallHead)).AccessibleDescription = ((string)(resources.GetObject("picSmallHead.AccessibleDescription")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).AccessibleName = ((string)(resources.GetObject("picSmallHead.AccessibleName")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("picSmallHead.Anchor")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("picSmallHead.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("picSmallHead.Dock")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Enabled = ((bool)(resources.GetObject("picSmallHead.Enabled")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Font = ((System.Drawing.Font)(resources.GetObject("picSmallHead.Font")));
+			this.picSmallHead.AccessibleDescription = ((string)(resources.GetObject("picSmallHead.AccessibleDescription")));
+			this.picSmallHead.AccessibleName = ((string)(resources.GetObject("picSmallHead.AccessibleName")));
+			this.picSmallHead.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("picSmallHead.Anchor")));
+			this.picSmallHead.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("picSmallHead.BackgroundImage")));
+			this.picSmallHead.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("picSmallHead.Dock")));
+			this.picSmallHead.Enabled = ((bool)(resources.GetObject("picSmallHead.Enabled")));
+			this.picSmallHead.Font = ((System.Drawing.Font)(resources.GetObject("picSmallHead.Font")));
 			this.picSmallHead.Image = ((System.Drawing.Image)(resources.GetObject("picSmallHead.Image")));
 			this.picSmallHead.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("picSmallHead.ImeMode")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Location = ((System.Drawing.Point)(resources.GetObject("picSmallHead.Location")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Name = "picSmallHead";
-			((System.Windows.Forms.Control)(this.picSmallHead)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("picSmallHead.RightToLeft")));
-			((System.Windows.Forms.Control)(this.picSmallHead)).Size = ((System.Drawing.Size)(resources.GetObject("picSmallHead.Size")));
+			this.picSmallHead.Location = ((System.Drawing.Point)(resources.GetObject("picSmallHead.Location")));
+			this.picSmallHead.Name = "picSmallHead";
+			this.picSmallHead.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("picSmallHead.RightToLeft")));
+			this.picSmallHead.Size = ((System.Drawing.Size)(resources.GetObject("picSmallHead.Size")));
 			this.picSmallHead.SizeMode = ((System.Windows.Forms.PictureBoxSizeMode)(resources.GetObject("picSmallHead.SizeMode")));
 			this.picSmallHead.TabIndex = ((int)(resources.GetObject("picSmallHead.TabIndex")));
 			this.picSmallHead.TabStop = false;
-			((System.Windows.Forms.Control)(this.picSmallHead)).Text = resources.GetString("picSmallHead.Text");
-			((System.Windows.Forms.Control)(this.picSmallHead)).Visible = ((bool)(resources.GetObject("picSmallHead.Visible")));
+			this.picSmallHead.Text = resources.GetString("picSmallHead.Text");
+			this.picSmallHead.Visible = ((bool)(resources.GetObject("picSmallHead.Visible")));
 			// 
 			// mnuMain
 			// 
@@ -287,52 +287,52 @@ namespace ReCell
 			// 
 			// lblResign
 			// 
-			((System.Windows.Forms.Control)(this.lblResign)).AccessibleDescription = ((string)(resources.GetObject("lblResign.AccessibleDescription")));
-			((System.Windows.Forms.Control)(this.lblResign)).AccessibleName = ((string)(resources.GetObject("lblResign.AccessibleName")));
-			((System.Windows.Forms.Control)(this.lblResign)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lblResign.Anchor")));
+			this.lblResign.AccessibleDescription = ((string)(resources.GetObject("lblResign.AccessibleDescription")));
+			this.lblResign.AccessibleName = ((string)(resources.GetObject("lblResign.AccessibleName")));
+			this.lblResign.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lblResign.Anchor")));
 			this.lblResign.AutoSize = ((bool)(resources.GetObject("lblResign.AutoSize")));
-			((System.Windows.Forms.Control)(this.lblResign)).BackColor = System.Drawing.Color.Red;
-			((System.Windows.Forms.Control)(this.lblResign)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("lblResign.Dock")));
-			((System.Windows.Forms.Control)(this.lblResign)).Enabled = ((bool)(resources.GetObject("lblResign.Enabled")));
-			((System.Windows.Forms.Control)(this.lblResign)).Font = ((System.Drawing.Font)(resources.GetObject("lblResign.Font")));
+			this.lblResign.BackColor = System.Drawing.Color.Red;
+			this.lblResign.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("lblResign.Dock")));
+			this.lblResign.Enabled = ((bool)(resources.GetObject("lblResign.Enabled")));
+			this.lblResign.Font = ((System.Drawing.Font)(resources.GetObject("lblResign.Font")));
 			this.lblResign.Image = ((System.Drawing.Image)(resources.GetObject("lblResign.Image")));
 			this.lblResign.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lblResign.ImageAlign")));
 			this.lblResign.ImageIndex = ((int)(resources.GetObject("lblResign.ImageIndex")));
 			this.lblResign.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("lblResign.ImeMode")));
-			((System.Windows.Forms.Control)(this.lblResign)).Location = ((System.Drawing.Point)(resources.GetObject("lblResign.Location")));
-			((System.Windows.Forms.Control)(this.lblResign)).Name = "lblResign";
-			((System.Windows.Forms.Control)(this.lblResign)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("lblResign.RightToLeft")));
-			((System.Windows.Forms.Control)(this.lblResign)).Size = ((System.Drawing.Size)(resources.GetObject("lblResign.Size")));
-			((System.Windows.Forms.Control)(this.lblResign)).TabIndex = ((int)(resources.GetObject("lblResign.TabIndex")));
-			((System.Windows.Forms.Control)(this.lblResign)).Text = resources.GetString("lblResign.Text");
+			this.lblResign.Location = ((System.Drawing.Point)(resources.GetObject("lblResign.Location")));
+			this.lblResign.Name = "lblResign";
+			this.lblResign.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("lblResign.RightToLeft")));
+			this.lblResign.Size = ((System.Drawing.Size)(resources.GetObject("lblResign.Size")));
+			this.lblResign.TabIndex = ((int)(resources.GetObject("lblResign.TabIndex")));
+			this.lblResign.Text = resources.GetString("lblResign.Text");
 			this.lblResign.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lblResign.TextAlign")));
-			((System.Windows.Forms.Control)(this.lblResign)).Visible = ((bool)(resources.GetObject("lblResign.Visible")));
+			this.lblResign.Visible = ((bool)(resources.GetObject("lblResign.Visible")));
 			// 
 			// stbStatus
 			// 
-			((System.Windows.Forms.Control)(this.stbStatus)).AccessibleDescription = ((string)(resources.GetObject("stbStatus.AccessibleDescription")));
-			((System.Windows.Forms.Control)(this.stbStatus)).AccessibleName = ((string)(resources.GetObject("stbStatus.AccessibleName")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("stbStatus.Anchor")));
-			((System.Windows.Forms.Control)(this.stbStatus)).BackgroundImage = ((System.Drawing.Image)(resources.GetObject("stbStatus.BackgroundImage")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("stbStatus.Dock")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Enabled = ((bool)(resources.GetObject("stbStatus.Enabled")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Font = ((System.Drawing.Font)(resources.GetObject("stbStatus.Font")));
+			this.stbStatus.AccessibleDescription = ((string)(resources.GetObject("stbStatus.AccessibleDescription")));
+			this.stbStatus.AccessibleName = ((string)(resources.GetObject("stbStatus.AccessibleName")));
+			this.stbStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("stbStatus.Anchor")));
+			this.stbStatus.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("stbStatus.BackgroundImage")));
+			this.stbStatus.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("stbStatus.Dock")));
+			this.stbStatus.Enabled = ((bool)(resources.GetObject("stbStatus.Enabled")));
+			this.stbStatus.Font = ((System.Drawing.Font)(resources.GetObject("stbStatus.Font")));
 			this.stbStatus.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("stbStatus.ImeMode")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Location = ((System.Drawing.Point)(resources.GetObject("stbStatus.Location")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Name = "stbStatus";
+			this.stbStatus.Location = ((System.Drawing.Point)(resources.GetObject("stbStatus.Location")));
+			this.stbStatus.Name = "stbStatus";
 			this.stbStatus.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] {
 																						 this.stpGameNr,
 																						 this.stpCardsLeft,
 																						 this.stpMoveLeft,
 																						 this.stpGameTime,
 																						 this.stpLast});
-			((System.Windows.Forms.Control)(this.stbStatus)).RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("stbStatus.RightToLeft")));
+			this.stbStatus.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("stbStatus.RightToLeft")));
 			this.stbStatus.ShowPanels = true;
-			((System.Windows.Forms.Control)(this.stbStatus)).Size = ((System.Drawing.Size)(resources.GetObject("stbStatus.Size")));
+			this.stbStatus.Size = ((System.Drawing.Size)(resources.GetObject("stbStatus.Size")));
 			this.stbStatus.SizingGrip = false;
-			((System.Windows.Forms.Control)(this.stbStatus)).TabIndex = ((int)(resources.GetObject("stbStatus.TabIndex")));
-			((System.Windows.Forms.Control)(this.stbStatus)).Text = resources.GetString("stbStatus.Text");
-			((System.Windows.Forms.Control)(this.stbStatus)).Visible = ((bool)(resources.GetObject("stbStatus.Visible")));
+			this.stbStatus.TabIndex = ((int)(resources.GetObject("stbStatus.TabIndex")));
+			this.stbStatus.Text = resources.GetString("stbStatus.Text");
+			this.stbStatus.Visible = ((bool)(resources.GetObject("stbStatus.Visible")));
 			// 
 			// stpGameNr
 			// 
