@@ -92,8 +92,7 @@ namespace ReCell
                 f = Convert.ToInt32(MoveText.Substring(0, 2));
                 t = Convert.ToInt32(MoveText.Substring(3, 2));
                 o = Convert.ToInt32(MoveText.Substring(6, 2));
-                Move amove = new Move(f, t, o);
-                return amove;
+                return new Move(f, t, o);
             }
         }
 
@@ -1006,7 +1005,7 @@ namespace ReCell
                 Game[FirstStack + Deck.CardColor(Counter), Deck.CardValue(Counter) + 1] = Counter;
             }
             // Deck mischen
-            int[] TempDeck = new int[Deck.CardCount - 1 + 1];
+            int[] TempDeck = new int[Deck.CardCount];
             ShuffleCards(GameNr, ref TempDeck[0]);
 
             // Nun an Solution übergeben
@@ -1171,7 +1170,7 @@ namespace ReCell
                     // A ready column also accepts the next card of its solution. Solution is one
                     // line behind Game, so Solution[Column, LastLine] is the card meant for Game
                     // line LastLine + 1.
-                    if (ColumnReady(Column) & CardIndex == Solution[Column, LastLine + 1 - 1])
+                    if (ColumnReady(Column) & CardIndex == Solution[Column, LastLine])
                     {
                         return true;
                     }

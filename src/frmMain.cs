@@ -443,7 +443,6 @@ namespace ReCell
 		{
 			int newwidth;
 			int newheight;
-			Graphics gra;
 
 			frmSplash SplD = new frmSplash(Deck);
 			SplD.ShowDialog();
@@ -452,18 +451,17 @@ namespace ReCell
 			Deck = SplD.Deck;
 
 			// set width of form so that all cards on table fit in 
-			newwidth =(int)(Deck.CardSize.Width + 10 * Deck.CardSize.Width);
+			newwidth = Deck.CardSize.Width + 10 * Deck.CardSize.Width;
 			// The window width includes the border and caption, so the non-client difference is
 			// added back to reach the wanted client width.
 			Width = newwidth + (Width - ClientRectangle.Width);
 
 			// set height of form so that 2 rows of cards fit in
-			newheight = (int)((double)Deck.CardSize.Height *2.25 + 
+			newheight = (int)(Deck.CardSize.Height *2.25 + 
 				Deck.CardCount / 8 * Deck.CardSize.Height *0.35 + Deck.CardSize.Height);
 			Height = newheight + (Height - ClientRectangle.Height);
 
-			gra = CreateGraphics();
-			Table = new Table(gra, Deck, new Bitmap(picSmallHead.Image), 4, 4, 8);
+			Table = new Table(CreateGraphics(), Deck, new Bitmap(picSmallHead.Image), 4, 4, 8);
 			Table.CardsMoved += new Table.GameEventHandler(Table_CardsMoved);
 			Table.GameStatusChanged += new Table.GameEventHandler(Table_GameStatusChanged);
 			Table.MoveStatusChanged += new Table.MoveEventHandler(Table_MoveStatusChanged);

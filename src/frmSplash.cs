@@ -126,7 +126,7 @@ namespace ReCell
 		{
 			// Integer division comes first: a client width of 156 gives 156 / 52 = 3 pixels per
 			// card, so 52 cards fill 156.
-			int DrawWidth = this.picStatus.ClientSize.Width / 52 * e.CardCount;
+			int DrawWidth = this.picStatus.ClientSize.Width / this.Deck.CardCount * e.CardCount;
 			int DrawHeight = this.picStatus.ClientSize.Height;
 			// Draws directly because the message loop is blocked during the build and would not
 			// repaint the box.
