@@ -176,7 +176,7 @@ namespace ReCell
         }
 
         // indicates whether column is a column that holds cards to sort (1-8)
-        private bool IsColumnSs(int Column)
+        private bool IsSortingColumn(int Column)
         {
             return Column >= this.FirstColumn & Column <= this.LastColumn;
         }
@@ -191,9 +191,9 @@ namespace ReCell
             return Column >= this.FirstStack & Column <= this.LastStack;
         }
         // indicates whether column is a playable column
-        private bool IsColumnSl(int Column)
+        private bool IsPlayableColumn(int Column)
         {
-            return this.IsColumnSs(Column) | this.IsFreeCell(Column) | this.IsStack(Column);
+            return this.IsSortingColumn(Column) | this.IsFreeCell(Column) | this.IsStack(Column);
         }
 
         // location of cards
@@ -228,7 +228,7 @@ namespace ReCell
         // indicates whether column has all cards sorted correctly
         private bool ColumnReady(int Column)
         {
-            if (!this.IsColumnSs(Column))
+            if (!this.IsSortingColumn(Column))
             {
                 throw new ArgumentException();
             }
@@ -313,7 +313,7 @@ namespace ReCell
             int Length = 0;
 
             // nur für korrekte Spalten
-            if (!IsColumnSs(Column))
+            if (!IsSortingColumn(Column))
             {
                 return 0;
             }
@@ -409,7 +409,7 @@ namespace ReCell
             // setting up a move to test whether move is possible
             bool Cont = false;
             // test for move
-            if (NextMove.Step2 & IsColumnSl(Column))
+            if (NextMove.Step2 & IsPlayableColumn(Column))
             {
                 Move TestMove = new Move(NextMove.From, Column, NextMove.Offset);
 
@@ -442,7 +442,7 @@ namespace ReCell
                 int Line = -1;
                 int Column = DisplayColumn(e.X, e.Y, ref Line);
 
-                if (!IsColumnSl(Column))
+                if (!IsPlayableColumn(Column))
                 {
                     return;
                 }
@@ -477,7 +477,7 @@ namespace ReCell
                     if (LastCard(Column) > -1)
                     {
                         NextMove.From = Column;
-                        if (IsColumnSs(Column))
+                        if (IsSortingColumn(Column))
                         {
                             // Offset is the number of cards above the clicked one. It is clamped
                             // between 0 and the sorted run length, so a click below the run
@@ -605,7 +605,7 @@ namespace ReCell
         // gibt xAbstand von Columns zuruck
         private int DisplayX(int Column)
         {
-            if (!(this.IsColumnSl(Column) | Column == -1))
+            if (!(this.IsPlayableColumn(Column) | Column == -1))
             {
                 throw new ArgumentOutOfRangeException("Column");
             }
@@ -619,7 +619,7 @@ namespace ReCell
             }
             else // else itlls give real x for card
             {
-                if (IsColumnSs(Column))
+                if (IsSortingColumn(Column))
                 {
                     return DisplayColumnLeftCF + Column * DisplayColumnOffsetC;
                 }
@@ -796,7 +796,7 @@ namespace ReCell
         // Lösung für das zu legende Deck als Hintergrund zeichnen
         private void DrawSolution(int Column)
         {
-            if (!IsColumnSs(Column))
+            if (!IsSortingColumn(Column))
             {
                 throw new ArgumentOutOfRangeException("Column");
             }
@@ -837,7 +837,7 @@ namespace ReCell
         // Karten eines bestimmten Columns zeichnen
         private void DrawGame(int Column)
         {
-            if (!IsColumnSl(Column))
+            if (!IsPlayableColumn(Column))
             {
                 throw new ArgumentOutOfRangeException("Column");
             }
@@ -914,7 +914,7 @@ namespace ReCell
         {
             this.ClearColumn(Column);
 
-            if (this.IsColumnSs(Column))
+            if (this.IsSortingColumn(Column))
             {
                 this.DrawSolution(Column);
             }
@@ -939,7 +939,7 @@ namespace ReCell
             int Height = this.Deck.CardSize.Height;
             int Width = this.Deck.CardSize.Width + XOffset;
 
-            if (this.IsColumnSs(Column))
+            if (this.IsSortingColumn(Column))
             {
                 Top = this.DisplayY(0);
                 // This XOffset is set after Width has already been computed, so it does not change
@@ -1060,7 +1060,7 @@ namespace ReCell
 
             NextMove.Clear();
 
-            if (this.IsColumnSl(FormerFrom))
+            if (this.IsPlayableColumn(FormerFrom))
             {
                 this.DrawColumn(FormerFrom);
             }
@@ -1206,7 +1206,7 @@ namespace ReCell
             {
                 return false;
             }
-            if (IsColumnSs(ColumnFrom))
+            if (IsSortingColumn(ColumnFrom))
             {
                 return this.MoveFromValid(ColumnFrom, LineOffset) && this.MoveToValid(ColumnTo, LastCard(ColumnFrom, LineOffset));
             }
