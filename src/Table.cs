@@ -308,7 +308,7 @@ namespace ReCell
         }
 
         // Gibt Anzahl bereits korrekt abgelegter Karten auf einem Columnstapel zurück
-        private int IsSorted(int Column)
+        private int SortedCount(int Column)
         {
             int Length = 0;
 
@@ -483,7 +483,7 @@ namespace ReCell
                             // between 0 and the sorted run length, so a click below the run
                             // selects the whole run and a click past the top selects the top card.
                             NextMove.Offset = LastLine(Column) - Line;
-                            Int32 Max = this.IsSorted(NextMove.From);
+                            Int32 Max = this.SortedCount(NextMove.From);
                             if (NextMove.Offset > Max)
                             {
                                 // if counter > max
@@ -1253,7 +1253,7 @@ namespace ReCell
                 if (MovableStackLength > 0)
                 {
                     // Anzahl sortierter Karten bis inkl. unsortierte Karte
-                    int SortedCountPlus1 = this.IsSorted(ColumnFrom) + 1;
+                    int SortedCountPlus1 = this.SortedCount(ColumnFrom) + 1;
                     // A value of 1 means no sorted pair on top, so there is nothing to move as a
                     // run.
                     if (SortedCountPlus1 > 1)
