@@ -108,7 +108,7 @@ namespace ReCell
 	    MyCard = new Bitmap(OneCardImg);
 	    TargetGra = Graphics.FromImage(MyCard);
 	    MyCardValue = CardValue(CardNo);
-	    int MyColor = CardColor(CardNo);
+	    int MySuit = CardSuit(CardNo);
 	    bool MyBlack = CardBlack(CardNo);
 	    //Card value, first copy then rotate
 	    Point sourceloc = new Point(CardValueSourceLoc.X + MyCardValue * CardValueSourceInkrement.X, CardValueSourceLoc.Y + MyCardValue * CardValueSourceInkrement.Y);
@@ -116,19 +116,19 @@ namespace ReCell
         CopyRectangle(SourceImg, TargetGra, SourceRect, CardValueLocUpperLeft, !MyBlack, false);
         CopyRectangle(SourceImg, TargetGra, SourceRect, CardValueLocLowerRight, !MyBlack, true);
 	    //Small card symbol, first copy then rotate
-	    sourceloc = new Point(CardSymSmallSourceLoc.X + MyColor * CardSymSmallSourceInkrement.X, CardSymSmallSourceLoc.Y + MyColor * CardSymSmallSourceInkrement.Y);
+	    sourceloc = new Point(CardSymSmallSourceLoc.X + MySuit * CardSymSmallSourceInkrement.X, CardSymSmallSourceLoc.Y + MySuit * CardSymSmallSourceInkrement.Y);
 	    SourceRect = new Rectangle(sourceloc, CardSymSmallSize);
 	    CopyRectangle(SourceImg, TargetGra, SourceRect, CardSymSmallLocUpperLeft, false, false);
 	    CopyRectangle(SourceImg, TargetGra, SourceRect, CardSymSmallLocLowerRight, false, true);
 	    //The center image of the card, different for A or number, for Jack, Queen und King
 	    if (MyCardValue < 10) {
 		//For an A or a number define a rectangle containing a large symbol
-		sourceloc = new Point(CardSymLargeSourceLoc.X + MyColor * CardSymLargeSourceInkrement.X, CardSymLargeSourceLoc.Y + MyColor * CardSymLargeSourceInkrement.Y);
+		sourceloc = new Point(CardSymLargeSourceLoc.X + MySuit * CardSymLargeSourceInkrement.X, CardSymLargeSourceLoc.Y + MySuit * CardSymLargeSourceInkrement.Y);
 		SourceRect = new Rectangle(sourceloc, CardSymLargeSize);
 	    }
 	    else {
 		//For Jacks, Queens and Kings define a rectangle containing a large colored image of the type of the card (Jack, Queen or King)
-		sourceloc = new Point(CardImgSourceLoc.X + (MyCardValue - 10) * CardImgSourceInkrement.X, CardImgSourceLoc.Y + MyColor * CardImgSourceInkrement.Y);
+		sourceloc = new Point(CardImgSourceLoc.X + (MyCardValue - 10) * CardImgSourceInkrement.X, CardImgSourceLoc.Y + MySuit * CardImgSourceInkrement.Y);
 		SourceRect = new Rectangle(sourceloc, CardImgSize);
 	    }
 	    // Each count draws to fixed slots in CardSymLargeLoc, and rotated slots belong to the
@@ -351,7 +351,7 @@ namespace ReCell
       return CardIndex / 4;
     }
 
-    public static int CardColor(int CardIndex)
+    public static int CardSuit(int CardIndex)
     {
       if (!CardValid(CardIndex))
         throw new System.ArgumentOutOfRangeException();
@@ -362,14 +362,14 @@ namespace ReCell
 
     public static bool CardBlack(int CardIndex)
     {
-      int MyColor;
+      int MySuit;
 
       if (!CardValid(CardIndex))
         throw new System.ArgumentOutOfRangeException();
-      MyColor = CardColor(CardIndex);
+      MySuit = CardSuit(CardIndex);
       // Suits 0 and 3 count as black, 1 and 2 as red; the card value is drawn in red for the red
       // suits.
-      return (MyColor == 0 | MyColor == 3);
+      return (MySuit == 0 | MySuit == 3);
     }
 
     public enum CardTyp

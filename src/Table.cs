@@ -1000,9 +1000,9 @@ namespace ReCell
             int Counter;
             for (Counter = 0; Counter < Deck.CardCount; Counter++)
             {
-                // First the whole deck is placed on the Stacks, sorted by colour into the Stack
+                // First the whole deck is placed on the Stacks, sorted by suit into the Stack
                 // column and by value into the line. Value + 1 keeps line 0 empty.
-                Game[FirstStack + Deck.CardColor(Counter), Deck.CardValue(Counter) + 1] = Counter;
+                Game[FirstStack + Deck.CardSuit(Counter), Deck.CardValue(Counter) + 1] = Counter;
             }
             // Deck mischen
             int[] TempDeck = new int[Deck.CardCount];
